@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class asdasdasd : MonoBehaviour
+{
+	public GameObject water;
+	public GameObject waterfall;
+	// Use this for initialization
+	void Start ()
+	{
+		
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	}
+
+	void OnMouseDown ()
+	{
+		// Only ever enables the waterfall; clicking again leaves it on.
+		waterfall.SetActive (true);
+	}
+}

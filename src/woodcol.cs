@@ -1,0 +1,47 @@
+using UnityEngine;
+using System.Collections;
+
+public class woodcol : MonoBehaviour
+{
+	Camera cam;
+	bool b;
+	// Use this for initialization
+	void Start ()
+	{
+		cam = GameObject.FindWithTag ("MainCamera").camera;
+		b = false;
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+
+	void OnCollisionEnter (Collision col)
+	{
+		// Every ground contact starts another coroutine, so repeated hits can each show the
+		// failure dialog.
+		if (col.collider.tag == "ground") { 
+			StartCoroutine ("anim");
+		}
+	}
+
+	IEnumerator anim ()
+	{
+		yield return new WaitForSeconds (0.5f);
+		// WaitForSeconds waits on scaled time, so the half-second delay must finish before the
+		// game is paused here.
+		Time.timeScale = 0.0f;
+		Debug.Log ("level failed");
+		cam.GetComponent<GameDialogs>().Dia_Failed();
+		// b limits the advert to once per object, even if the ground is hit again.
+		if(!b)
+    	{
+			AdNetwork.showChartboost("Default");
+     		b=true;
+    	}
+
+}
+
+}
