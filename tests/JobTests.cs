@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public class JobTests
+{
+	static GameObject Make (string name, string tag = "Untagged", bool active = true)
+	{
+		var g = new GameObject (name) { tag = tag };
+		g.SetActive (active);
+		return g;
+	}
+
+	[Fact]
+	public void TyresTurnFourDegreesAFrameUnlessBraking ()
+	{
+		Host.LoadLevel (3);
+		var tyre = Make ("tyre").transform;
+		tyre.gameObject.AddComponent<tyrerotate> ();
+		Host.Run (10 / 60f);
+		Assert.Equal (40, tyre.eulerAngles.x, 3);
+		CarController.apply_brakes = true;
+		Host.Run (10 / 60f);
+		CarController.apply_brakes = false;
+		Assert.Equal (40, tyre.eulerAngles.x, 3);
+	}
+
+	[Fact]
+	public void TargetMarkerTurnsHalfADegreeAFixedStepAtAnyFrameRate ()
+	{
+		Host.LoadLevel (3);
+		var marker = Make ("marker").transform;
+		marker.gameObject.AddComponent<targetrotate> ();
+		Host.Run (1, 60);
+		Assert.Equal (25, marker.eulerAngles.y, 3);
+		Host.Run (1, 30);
+		Assert.Equal (50, marker.eulerAngles.y, 3);
+	}
+
+	[Fact]
+	public void ClickTurnsTheWaterfallOnForGood ()
+	{
+		Host.LoadLevel (3);
+		var sw = Make ("switch").AddComponent<asdasdasd> ();
+		sw.water = Make ("water");
+		sw.waterfall = Make ("waterfall", active: false);
+		Host.Run (0.1f);
+		sw.gameObject.SendMessage ("OnMouseDown");
+		sw.gameObject.SendMessage ("OnMouseDown");
+		Assert.True (sw.waterfall.activeSelf);
+	}
+
+	[Fact]
+	public void PizzaCutsceneSwapsTheBoxThenEnds ()
+	{
+		Host.LoadLevel (3);
+		var cutscene = Make ("pizzaboy", "cutscene").AddComponent<pizzaboy1> ();
+		cutscene.pizzaboyBox = Make ("box");
+		cutscene.pizza = Make ("pizza", active: false);
+		cutscene.animationBaba = Make ("baba");
+		var baba = cutscene.animationBaba.AddComponent<Animation> ();
+		Host.Run (10.6f);
+		Assert.True (cutscene.pizzaboyBox.activeSelf && !cutscene.pizza.activeSelf);
+		Host.Run (0.2f);
+		Assert.True (!cutscene.pizzaboyBox.activeSelf && cutscene.pizza.activeSelf && baba.IsPlaying ("idlebaba"));
+		Host.Run (10.5f);
+		Assert.NotNull (GameObject.FindWithTag ("cutscene"));
+		Host.Run (0.2f);
+		Assert.Null (GameObject.FindWithTag ("cutscene"));
+	}
+
+	[Fact]
+	public void WoodOnTheGroundFailsTheLevelWithOneAd ()
+	{
+		Host.LoadLevel (3);
+		var camera = Make ("camera", "MainCamera");
+		camera.AddComponent<Camera> ();
+		var dialogs = camera.AddComponent<GameDialogs> ();
+		dialogs.failedDialog = Make ("failed", active: false);
+		var wood = Make ("wood");
+		wood.AddComponent<woodcol> ();
+		var ground = new Collision { collider = Make ("ground", "ground").AddComponent<Collider> () };
+		var log = new StringWriter ();
+		Console.SetOut (log);
+		Host.Run (0.1f);
+		wood.SendMessage ("OnCollisionEnter", new Collision { collider = Make ("rock").AddComponent<Collider> () });
+		Host.Run (1);
+		Assert.Equal ("", log.ToString ());
+		wood.SendMessage ("OnCollisionEnter", ground);
+		Host.Run (0.4f);
+		Assert.Equal (1, Time.timeScale);
+		Host.Run (0.2f);
+		Assert.True (Time.timeScale == 0 && dialogs.failedDialog.activeSelf);
+		Assert.Contains ("level failed", log.ToString ());
+		Time.timeScale = 1;
+		wood.SendMessage ("OnCollisionEnter", ground);
+		Host.Run (1);
+		Assert.Single (Regex.Matches (log.ToString (), "ad asked for"));
+	}
+}
