@@ -101,4 +101,25 @@ public class JobTests
 		Host.Run (1);
 		Assert.Single (Regex.Matches (log.ToString (), "ad asked for"));
 	}
+
+	[Fact]
+	public void IntroHandsControlToThePlayer ()
+	{
+		foreach (var level in new[] { 3, 4 }) {
+			Host.LoadLevel (level);
+			var player = Make ("player", "Player");
+			var rotation = player.AddComponent<Rotation> ();
+			rotation.enabled = false;
+			var camera = Make ("camera", "MainCamera").AddComponent<CameraFollow> ();
+			camera.target2 = player.transform;
+			var intro = Make ("intro", "intro").AddComponent<pizaboywalk> ();
+			intro.gamecontrols = Make ("controls", active: false);
+			if (level == 3) {
+				Host.Run (7.9f);
+				Assert.True (GameObject.FindWithTag ("intro") != null && camera.transform.parent == null && !rotation.enabled && !intro.gamecontrols.activeSelf);
+			}
+			Host.Run (0.2f);
+			Assert.True (GameObject.FindWithTag ("intro") == null && camera.transform.parent == player.transform && rotation.enabled && intro.gamecontrols.activeSelf);
+		}
+	}
 }
