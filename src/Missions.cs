@@ -74,16 +74,20 @@ public class Missions : MonoBehaviour
 		StopAllCoroutines ();
 		missionTextMesh.gameObject.SetActive (true);
 		isMissionTyping = false;
+		l = 0;
+		missionTextMesh.text = string.Empty;
 		StartCoroutine (MissionCorutine (showtime, str));
 	}
 	/// <summary>
-	/// Unlike the other overload, this does not stop running coroutines first, so two typing chains
-	/// can run at once.
+	/// Like the other overload, stops any running typing first and starts the message from scratch.
 	/// </summary>
 	public void StartMissionMessage ()
 	{
+		StopAllCoroutines ();
 		missionTextMesh.gameObject.SetActive (true);
 		isMissionTyping = false;
+		l = 0;
+		missionTextMesh.text = string.Empty;
 		StartCoroutine (MissionCorutine2 (mission2));
 	}
 	/// <summary>
@@ -114,16 +118,11 @@ public class Missions : MonoBehaviour
 		}
 	}
 	
-	/// <summary>
-	/// Appends characters from mission1, not from st; the length check uses st, so both must be the
-	/// same string.
-	/// </summary>
 	public void missionOne (string st)
 	{
-		// The index l is shared with missionTwo and is never reset, so a second message continues
-		// from where the first stopped.
+		// The index l is shared with missionTwo; each StartMissionMessage resets it.
 		if (l < st.Length) {
-			missionTextMesh.text += mission1 [l];
+			missionTextMesh.text += st [l];
 			l++;
             
 		} else {
@@ -135,7 +134,7 @@ public class Missions : MonoBehaviour
 	public void missionTwo (string st)
 	{
 		if (l < st.Length) {
-			missionTextMesh.text += mission2 [l];
+			missionTextMesh.text += st [l];
 			l++;
 			
 		} else {
@@ -147,5 +146,6 @@ public class Missions : MonoBehaviour
 
 	private void  DeActiveUIlable ()
 	{
+		missionTextMesh.gameObject.SetActive (false);
 	}
 }

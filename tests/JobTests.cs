@@ -122,4 +122,49 @@ public class JobTests
 			Assert.True (GameObject.FindWithTag ("intro") == null && camera.transform.parent == player.transform && rotation.enabled && intro.gamecontrols.activeSelf);
 		}
 	}
+
+	static Missions Label ()
+	{
+		var label = Make ("label");
+		var missions = label.AddComponent<Missions> ();
+		missions.missionTextMesh = label.AddComponent<TextMesh> ();
+		missions.audioSource = label.AddComponent<AudioSource> ();
+		missions.clip = new AudioClip ();
+		return missions;
+	}
+
+	[Fact]
+	public void MissionsTypeTheirMessagesAndHideTheLabel ()
+	{
+		const string mission = "Our mission is to transport angry Lion \nfrom jungle to Zoo.", second = "Criminal is Breaking Out his Gang Members";
+		Host.LoadLevel (3);
+		var missions = Label ();
+		var label = missions.gameObject;
+		Host.Run (mission.Length * 0.1f + 0.05f);
+		Assert.Equal (mission, missions.missionTextMesh.text);
+		Assert.Equal (mission.Length, missions.audioSource.oneShotsPlayed);
+		Host.Run (2);
+		Assert.True (label.activeSelf);
+		Host.Run (0.1f);
+		Assert.False (label.activeSelf);
+
+		missions.StartMissionMessage (0.1f, "Own words");
+		Host.Run (0.45f);
+		Assert.Equal ("Own ", missions.missionTextMesh.text);
+		missions.StartMissionMessage ();
+		Host.Run (second.Length * 0.1f + 0.05f);
+		Assert.Equal (second, missions.missionTextMesh.text);
+		Host.Run (5);
+		Assert.True (label.activeSelf);
+		Host.Run (0.1f);
+		Assert.False (label.activeSelf);
+
+		Host.LoadLevel (2);
+		missions = Label ();
+		Host.Run (3);
+		Assert.True (missions.missionTextMesh.text == "" && missions.audioSource.oneShotsPlayed == 0);
+		missions.StartMissionMessage (0.1f, "Own words");
+		Host.Run (1);
+		Assert.Equal ("Own words", missions.missionTextMesh.text);
+	}
 }
