@@ -250,6 +250,11 @@ namespace UnityEngine
 		}
 
 		// Times are compared with a little slack, so that sums of frame times don't miss a due step.
+		static bool Due (double at)
+		{
+			return at <= time + 1e-6;
+		}
+
 		static void Frame (double delta)
 		{
 			time += delta * UnityEngine.Time.timeScale;
@@ -257,21 +262,21 @@ namespace UnityEngine
 				b.started = true;
 				Object.Call (b, "Start");
 			}
-			for (; fixedTime + 0.02 <= time + 1e-6; fixedTime += 0.02)
+			for (; Due (fixedTime + 0.02); fixedTime += 0.02)
 				foreach (var b in Live ())
 					Object.Call (b, "FixedUpdate");
 			foreach (var b in Live ().Where (b => b.started))
 				Object.Call (b, "Update");
-			foreach (var i in invokes.Where (i => i.at <= time + 1e-6).ToList ()) {
+			foreach (var i in invokes.Where (i => Due (i.at)).ToList ()) {
 				invokes.Remove (i);
 				Object.Call (i.owner, i.method);
 			}
-			foreach (var r in routines.Where (r => r.at <= time + 1e-6).ToList ())
+			foreach (var r in routines.Where (r => Due (r.at)).ToList ())
 				if (routines.Contains (r))
 					Step (r);
 			foreach (var g in doomed.OfType<GameObject> ()) {
 				scene.Remove (g);
-				routines.RemoveAll (r => r.owner.gameObject == g);
+				g.SetActive (false);
 				invokes.RemoveAll (i => i.owner.gameObject == g);
 			}
 			doomed.Clear ();
