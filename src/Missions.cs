@@ -72,6 +72,7 @@ public class Missions : MonoBehaviour
 	public void StartMissionMessage (float showtime, string str)
 	{
 		StopAllCoroutines ();
+		CancelInvoke ("DeActiveUIlable");
 		missionTextMesh.gameObject.SetActive (true);
 		isMissionTyping = false;
 		l = 0;
@@ -84,6 +85,7 @@ public class Missions : MonoBehaviour
 	public void StartMissionMessage ()
 	{
 		StopAllCoroutines ();
+		CancelInvoke ("DeActiveUIlable");
 		missionTextMesh.gameObject.SetActive (true);
 		isMissionTyping = false;
 		l = 0;

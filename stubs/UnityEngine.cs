@@ -120,6 +120,11 @@ namespace UnityEngine
 		{
 			Host.invokes.Add ((this, methodName, Host.time + time));
 		}
+
+		public void CancelInvoke (string methodName)
+		{
+			Host.invokes.RemoveAll (i => i.owner == this && i.method == methodName);
+		}
 	}
 
 	public struct Vector3

@@ -166,5 +166,9 @@ public class JobTests
 		missions.StartMissionMessage (0.1f, "Own words");
 		Host.Run (1);
 		Assert.Equal ("Own words", missions.missionTextMesh.text);
+		Host.Run (1.5f);
+		missions.StartMissionMessage (0.1f, "Own words");
+		Host.Run (1);
+		Assert.True (missions.gameObject.activeSelf);
 	}
 }
