@@ -20,8 +20,7 @@ public class woodcol : MonoBehaviour
 
 	void OnCollisionEnter (Collision col)
 	{
-		// Every ground contact starts another coroutine, so repeated hits can each show the
-		// failure dialog.
+		// Every ground contact starts another coroutine; the first to end its wait stops the rest.
 		if (col.collider.tag == "ground") { 
 			StartCoroutine ("anim");
 		}
@@ -30,6 +29,7 @@ public class woodcol : MonoBehaviour
 	IEnumerator anim ()
 	{
 		yield return new WaitForSeconds (0.5f);
+		StopCoroutine ("anim");
 		// WaitForSeconds waits on scaled time, so the half-second delay must finish before the
 		// game is paused here.
 		Time.timeScale = 0.0f;

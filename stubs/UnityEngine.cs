@@ -101,14 +101,25 @@ namespace UnityEngine
 
 		public void StartCoroutine (IEnumerator routine)
 		{
-			var r = new Host.Routine { owner = this, body = routine };
+			StartCoroutine (routine, null);
+		}
+
+		void StartCoroutine (IEnumerator routine, string name)
+		{
+			var r = new Host.Routine { owner = this, body = routine, name = name };
 			Host.routines.Add (r);
 			Host.Step (r);
 		}
 
 		public void StartCoroutine (string methodName)
 		{
-			StartCoroutine ((IEnumerator)Call (this, methodName));
+			StartCoroutine ((IEnumerator)Call (this, methodName), methodName);
+		}
+
+		// Stops the coroutines started under this name; one that stops itself runs on to its next yield.
+		public void StopCoroutine (string methodName)
+		{
+			Host.routines.RemoveAll (r => r.owner == this && r.name == methodName);
 		}
 
 		public void StopAllCoroutines ()
@@ -215,6 +226,7 @@ namespace UnityEngine
 		{
 			public MonoBehaviour owner;
 			public IEnumerator body;
+			public string name;
 			public double at;
 		}
 
