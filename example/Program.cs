@@ -42,7 +42,7 @@ static class Program
 		cutscene.animationBaba = Make ("baba");
 		var baba = cutscene.animationBaba.AddComponent<Animation> ();
 		var marker = Make ("target marker").AddComponent<targetrotate> ().transform;
-		var waterSwitch = Make ("waterfall switch").AddComponent<asdasdasd> ();
+		var waterSwitch = Make ("waterfall switch").AddComponent<WaterfallSwitch> ();
 		waterSwitch.water = Make ("water");
 		waterSwitch.waterfall = Make ("waterfall", active: false);
 		var wood = Make ("wood").AddComponent<woodcol> ();

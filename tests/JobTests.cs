@@ -45,7 +45,7 @@ public class JobTests
 	public void ClickTurnsTheWaterfallOnForGood ()
 	{
 		Host.LoadLevel (3);
-		var sw = Make ("switch").AddComponent<asdasdasd> ();
+		var sw = Make ("switch").AddComponent<WaterfallSwitch> ();
 		sw.water = Make ("water");
 		sw.waterfall = Make ("waterfall", active: false);
 		Host.Run (0.1f);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class asdasdasd : MonoBehaviour
+public class WaterfallSwitch : MonoBehaviour
 {
 	public GameObject water;
 	public GameObject waterfall;
