@@ -4,12 +4,12 @@ using System.Collections;
 public class woodcol : MonoBehaviour
 {
 	Camera cam;
-	bool b;
+	bool adShown;
 	// Use this for initialization
 	void Start ()
 	{
 		cam = GameObject.FindWithTag ("MainCamera").camera;
-		b = false;
+		adShown = false;
 	}
 	
 	// Update is called once per frame
@@ -35,11 +35,11 @@ public class woodcol : MonoBehaviour
 		Time.timeScale = 0.0f;
 		Debug.Log ("level failed");
 		cam.GetComponent<GameDialogs>().Dia_Failed();
-		// b limits the advert to once per object, even if the ground is hit again.
-		if(!b)
+		// adShown limits the advert to once per object, even if the ground is hit again.
+		if(!adShown)
     	{
 			AdNetwork.showChartboost("Default");
-     		b=true;
+     		adShown=true;
     	}
 
 }
