@@ -4,7 +4,7 @@ using System.Collections;
 public class Missions : MonoBehaviour
 {
 	public AudioClip clip ;
-	private int l;
+	private int charIndex;
 	private string mission1 =string.Empty;
 	private string mission2 ="Criminal is Breaking Out his Gang Members";
 	public  TextMesh missionTextMesh;
@@ -75,7 +75,7 @@ public class Missions : MonoBehaviour
 		CancelInvoke ("DeActiveUIlable");
 		missionTextMesh.gameObject.SetActive (true);
 		isMissionTyping = false;
-		l = 0;
+		charIndex = 0;
 		missionTextMesh.text = string.Empty;
 		StartCoroutine (MissionCorutine (showtime, str));
 	}
@@ -88,7 +88,7 @@ public class Missions : MonoBehaviour
 		CancelInvoke ("DeActiveUIlable");
 		missionTextMesh.gameObject.SetActive (true);
 		isMissionTyping = false;
-		l = 0;
+		charIndex = 0;
 		missionTextMesh.text = string.Empty;
 		StartCoroutine (MissionCorutine2 (mission2));
 	}
@@ -122,10 +122,10 @@ public class Missions : MonoBehaviour
 	
 	public void missionOne (string st)
 	{
-		// The index l is shared with missionTwo; each StartMissionMessage resets it.
-		if (l < st.Length) {
-			missionTextMesh.text += st [l];
-			l++;
+		// charIndex is shared with missionTwo; each StartMissionMessage resets it.
+		if (charIndex < st.Length) {
+			missionTextMesh.text += st [charIndex];
+			charIndex++;
             
 		} else {
 			isMissionTyping = true;
@@ -135,9 +135,9 @@ public class Missions : MonoBehaviour
 
 	public void missionTwo (string st)
 	{
-		if (l < st.Length) {
-			missionTextMesh.text += st [l];
-			l++;
+		if (charIndex < st.Length) {
+			missionTextMesh.text += st [charIndex];
+			charIndex++;
 			
 		} else {
 			isMissionTyping = true;
